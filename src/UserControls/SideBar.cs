@@ -120,7 +120,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
 
 		protected virtual void OnRemovingButton(int index, object value)
 		{
-			sidePannel.Controls.RemoveAt(index);
+			sidePannel.Controls.Remove(value as SideBarButton);
 		}
 
 		protected virtual void OnRemovedButton(int index, object value)
