@@ -1,6 +1,9 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
+using Ralvelia.AppScan.Data.Gui.UIBase.DTOs;
+using Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting;
 using Ralvelia.AppScan.Gui.UserControls;
 
 namespace Example
@@ -16,7 +19,7 @@ namespace Example
 			Application.EnableVisualStyles();
 			Form form = new Form();
 			form.Text = "Ralvelia.AppScan.Gui.UserControls";
-			form.Size = new Size(900, 600);
+			form.Size = new Size(1000, 740);
 
 			SideBar sideBar = new SideBar();
 			sideBar.Dock = DockStyle.Left;
@@ -71,9 +74,44 @@ namespace Example
 			split.Panel2.Controls.Add(panel);
 
 			form.Controls.Add(split);
+			form.Controls.Add(CreateHttpView());
 			form.Controls.Add(sideBar);
 			sideBar.Init();
 			Application.Run(form);
+		}
+
+		/// <summary>
+		/// The test and original request side by side, with highlights and outlined request and
+		/// response content.
+		/// </summary>
+		private static RequestResponseSyntaxEditorUserControlContainer CreateHttpView()
+		{
+			string original = "GET /shop/item?id=1 HTTP/1.1\nHost: shop.example\nAccept: text/html\nCookie: session=abc\n\n"
+				+ "HTTP/1.1 200 OK\nContent-Type: text/html\n\n<html>\n<body>Item 1, see http://shop.example/help</body>\n</html>\n";
+			string test = original.Replace("id=1", "id=1'").Replace("Item 1", "SQL error near '");
+			RequestResponseSyntaxEditorUserControlContainer http = new RequestResponseSyntaxEditorUserControlContainer();
+			http.Dock = DockStyle.Bottom;
+			http.Height = 330;
+			http.InitializeEditorTest();
+			http.InitializeEditorOriginal();
+			http.UpdateContentTest(test);
+			http.UpdateContentOriginal(original);
+			foreach (string text in new string[] { test, original })
+			{
+				int response = text.IndexOf("HTTP/1.1 200");
+				ArrayList requests = text == test ? http.RequestsArrayListTest : http.RequestsArrayListOriginal;
+				ArrayList responses = text == test ? http.ResponseArrayListTest : http.ResponseArrayListOriginal;
+				requests.Add(new TextSegment(0, response - 1, HTTPSegmentTypes.Request));
+				responses.Add(new TextSegment(response, text.Length - response - 1, HTTPSegmentTypes.ResponseContent));
+			}
+			http.RequestModificationArrayListTest.Add(new TextSegment(test.IndexOf("id=1'"), 5, HTTPSegmentTypes.Request));
+			http.HighlightValidationArrayListTest.Add(new TextSegment(test.IndexOf("SQL error"), 9, HTTPSegmentTypes.ResponseContent));
+			http.RequestDeletionArrayListOriginal.Add(new TextSegment(original.IndexOf("Cookie"), 6, HTTPSegmentTypes.Request));
+			http.HighlightAndOutlineContentTest();
+			http.HighlightAndOutlineContentOriginal();
+			http.ControlMode = RequestResponseMode.TestAndOriginalRequest;
+			http.PrepareVirtualSpace();
+			return http;
 		}
 	}
 }

@@ -1254,7 +1254,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 
 			get
 			{
-				return (this.syntaxEditorControl.WordWrap == WordWrapType.WordWrap);
+				return (this.syntaxEditorControl.WordWrap == WordWrapType.Partial);
 			}
 		}
 

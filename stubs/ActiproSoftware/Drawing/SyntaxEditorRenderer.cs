@@ -14,6 +14,7 @@ namespace ActiproSoftware.Drawing
 		private Color currentLineHighlightBorderColor = SystemColors.ControlDark;
 		private Color currentLineHighlightBackColor = SystemColors.Info;
 		private readonly Dictionary<Font, Dictionary<char, float>> charWidths = new Dictionary<Font, Dictionary<char, float>>();
+		private readonly Dictionary<Font, Font> boldFonts = new Dictionary<Font, Font>();
 		private readonly Graphics measuring = Graphics.FromImage(new Bitmap(1, 1));
 		private readonly StringFormat format;
 
@@ -36,21 +37,24 @@ namespace ActiproSoftware.Drawing
 		}
 
 		/// <summary>
-		/// The width of text[start, end) in font, as the sum of its characters' widths; a tab is four
-		/// spaces wide.
+		/// The width of text[start, end) in font, as the sum of its characters' widths in bold, so
+		/// that bold and regular pieces take the same room; a tab is four spaces wide.
 		/// </summary>
 		internal float MeasureText(Font font, string text, int start, int end)
 		{
 			Dictionary<char, float> widths;
 			if (!charWidths.TryGetValue(font, out widths))
+			{
 				charWidths[font] = widths = new Dictionary<char, float>();
+				boldFonts[font] = new Font(font, FontStyle.Bold);
+			}
 			float total = 0;
 			for (int i = start; i < end; i++)
 			{
 				char c = text[i] == '\t' ? ' ' : text[i];
 				float width;
 				if (!widths.TryGetValue(c, out width))
-					widths[c] = width = measuring.MeasureString(c.ToString(), font, PointF.Empty, format).Width;
+					widths[c] = width = measuring.MeasureString(c.ToString(), boldFonts[font], PointF.Empty, format).Width;
 				total += text[i] == '\t' ? 4 * width : width;
 			}
 			return total;
