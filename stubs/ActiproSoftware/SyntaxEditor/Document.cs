@@ -127,10 +127,13 @@ namespace ActiproSoftware.SyntaxEditor
 			Language = SyntaxLanguage.LoadFromXml(stream);
 		}
 
+		/// <summary>
+		/// The line and character of offset; an offset before the text gives (-1, -1).
+		/// </summary>
 		public DocumentPosition OffsetToPosition(int offset)
 		{
 			int line = lines.IndexOf(offset);
-			return new DocumentPosition(line, offset - LineStarts[line]);
+			return line < 0 ? new DocumentPosition(-1, -1) : new DocumentPosition(line, offset - LineStarts[line]);
 		}
 
 		internal int PositionToOffset(int line, int character)

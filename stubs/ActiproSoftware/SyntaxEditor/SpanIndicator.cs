@@ -43,7 +43,7 @@ namespace ActiproSoftware.SyntaxEditor
 	public abstract class SpanIndicator
 	{
 		private readonly string name;
-		private TextRange textRange;
+		private TextRange textRange = new TextRange(-1, -1);
 
 		protected SpanIndicator(string name)
 		{
@@ -55,6 +55,9 @@ namespace ActiproSoftware.SyntaxEditor
 			get { return name; }
 		}
 
+		/// <summary>
+		/// The covered range; (-1, -1) until the indicator is added to a layer.
+		/// </summary>
 		public TextRange TextRange
 		{
 			get { return textRange; }

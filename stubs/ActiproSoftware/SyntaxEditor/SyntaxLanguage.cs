@@ -224,7 +224,8 @@ namespace ActiproSoftware.SyntaxEditor
 		/// Splits text into tokens. At each offset it tries the end patterns of the open scopes
 		/// from the outermost in (a match closes that scope and the ones inside it), then the start
 		/// patterns of the current state's child states (a match opens that state), then the
-		/// current state's own patterns, and else takes one character in the state's default style.
+		/// current state's own patterns, and else takes one character in the state's default style,
+		/// joined to the default token before it when both or neither are white space.
 		/// A state with a transition state lexes by that state's children, patterns and style.
 		/// </summary>
 		internal List<Token> Lex(string text)
@@ -281,7 +282,8 @@ namespace ActiproSoftware.SyntaxEditor
 					HighlightingStyle style = state != null && state.DefaultHighlightingStyle != null ? state.DefaultHighlightingStyle : highlightingStyles["DefaultStyle"];
 					string tokenKey = state != null && state.DefaultTokenKey != null ? state.DefaultTokenKey : "DefaultToken";
 					Token last = tokens.Count > 0 ? tokens[tokens.Count - 1] : null;
-					if (last != null && last.IsDefault && last.HighlightingStyle == style && last.Key == tokenKey)
+					if (last != null && last.IsDefault && last.HighlightingStyle == style && last.Key == tokenKey
+						&& char.IsWhiteSpace(text[offset]) == char.IsWhiteSpace(text[offset - 1]))
 						last.endOffset++;
 					else
 						tokens.Add(new Token(offset, offset + 1, tokenKey, style, true));

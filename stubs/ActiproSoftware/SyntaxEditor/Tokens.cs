@@ -93,7 +93,8 @@ namespace ActiproSoftware.SyntaxEditor
 		}
 
 		/// <summary>
-		/// The token that holds offset; past the end, the last token; null in an empty document.
+		/// The token that holds offset; before the text the first token, past it the last; null in
+		/// an empty document.
 		/// </summary>
 		public IToken GetTokenAtOffset(int offset)
 		{
@@ -109,7 +110,7 @@ namespace ActiproSoftware.SyntaxEditor
 				else
 					return tokens[middle];
 			}
-			return tokens.Count > 0 && offset >= 0 ? tokens[Math.Min(low, tokens.Count) - 1] : null;
+			return tokens.Count == 0 ? null : tokens[Math.Max(0, Math.Min(low, tokens.Count) - 1)];
 		}
 	}
 }
