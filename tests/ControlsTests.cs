@@ -334,6 +334,8 @@ public class TextControlsTests
 		Protected.Call(link.LinkLabelEx, "OnClick", EventArgs.Empty);
 		Assert.Equal(2, clicked);
 		Assert.Equal("tip", link.Tooltip);
+		link.LinkLabelEx.Bold = true;
+		Assert.True(link.LinkLabelEx.Font.Bold);
 	}
 }
 
