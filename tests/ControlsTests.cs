@@ -416,6 +416,24 @@ public class PaintedControlsTests
 		Assert.True(wide.Height > 40);
 		wide.Close();
 	}
+
+	[Fact]
+	public void WindowToolTipFadesInOnItsFirstShowing()
+	{
+		WindowToolTip tip = new WindowToolTip();
+		tip.ToolTipText = "Scan finished";
+		tip.Show();
+		Assert.True(tip.Opacity < 1);
+
+		DateTime end = DateTime.Now.AddSeconds(10);
+		while (tip.Opacity < 1 && DateTime.Now < end)
+		{
+			Application.DoEvents();
+			Thread.Sleep(10);
+		}
+		Assert.Equal(1d, tip.Opacity);
+		tip.Close();
+	}
 }
 
 public class MessageBoxAndThreadTests

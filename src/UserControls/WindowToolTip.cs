@@ -208,7 +208,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
 				this.Height = totalHeight + labelHeightMargin;
 			}
 
-			// Marks the first load as done, so later visibility changes skip the fade.
+			// Marks the first load as done, so later showings, once the fade is over, skip it.
 			isLoaded = true;
 		}
 
@@ -218,8 +218,8 @@ namespace Ralvelia.AppScan.Gui.UserControls
 		private void WindowToolTip_VisibleChanged(object sender, System.EventArgs e)
 		{
 			// Only re-showings after Load jump straight to opaque. The first showing is left to
-			// the fade-in timer.
-			if(Visible && isLoaded)
+			// the fade-in timer, which is still running then.
+			if(Visible && isLoaded && !timer1.Enabled)
 			{
 				Opacity = 1;
 			}
