@@ -3,6 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Globalization;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -57,6 +58,9 @@ public class SplitContainerTests
 
 		split.Orientation = Orientation.Horizontal;
 		Assert.Equal(Orientation.Horizontal, split.SplitContainer.Orientation);
+		PictureBox arrow = StripImage(split);
+		Assert.Equal(new Size(70, 8), arrow.Size);
+		Assert.True(arrow.Parent.ClientRectangle.Contains(arrow.Bounds));
 		split.IsSplitterFixed = true;
 		Assert.Equal(SpliterEx.SpliterTypes.None, ((SpliterEx)split.SplitContainer).SpliterType);
 		split.HideCollapseIcon = true;
@@ -246,12 +250,42 @@ public class VirtualListViewTests
 		list.VirtualItems.Add((object)"another");
 		Assert.ThrowsAny<InvalidOperationException>(delegate { list.Sorting = SortOrder.Descending; });
 	}
+
+	[Fact]
+	public void DisplayInfoIsGivenForEachItemAndNothingForARowPastThem()
+	{
+		VirtualListView list = new VirtualListView();
+		list.Columns.Add("Name");
+		list.VirtualItems.Add(new ListViewItem("a"));
+		list.ItemCount = 2;
+		Assert.Equal("a", AskForText(list, 0));
+		Assert.Equal("", AskForText(list, 1));
+	}
+
+	private static string AskForText(VirtualListView list, int row)
+	{
+		LVDISPINFO info = new LVDISPINFO();
+		info.hdr.code = WindowsFunction.LVN_GETDISPINFOW;
+		info.item.iItem = row;
+		info.item.mask = WindowsFunction.LVIF_TEXT;
+		info.item.cchTextMax = 16;
+		info.item.pszText = Marshal.AllocHGlobal(32);
+		Marshal.WriteInt16(info.item.pszText, 0);
+		IntPtr notice = Marshal.AllocHGlobal(Marshal.SizeOf(info));
+		Marshal.StructureToPtr(info, notice, false);
+		// The native list view asks through a reflected WM_NOTIFY.
+		Protected.Call(list, "WndProc", Message.Create(IntPtr.Zero, WindowsFunction.OCM_NOTIFY, IntPtr.Zero, notice));
+		string text = Marshal.PtrToStringUni(info.item.pszText);
+		Marshal.FreeHGlobal(info.item.pszText);
+		Marshal.FreeHGlobal(notice);
+		return text;
+	}
 }
 
 public class TextControlsTests
 {
 	[Fact]
-	public void PromptTextIsTrimmedAndFocusSelectSelectsTheTextOnEnter()
+	public void PromptTextIsTrimmedAndFocusingSelectsTheTextAndRaisesGotFocus()
 	{
 		PromptedRichTextBox box = new PromptedRichTextBox();
 		box.PromptText = "  Type here ";
@@ -263,19 +297,25 @@ public class TextControlsTests
 		box.FocusSelect = true;
 		Protected.Call(box, "OnEnter", EventArgs.Empty);
 		Assert.Equal(5, box.SelectionLength);
+		int gotFocus = 0;
+		box.GotFocus += delegate { gotFocus++; };
+		Protected.Call(box, "OnGotFocus", EventArgs.Empty);
+		Assert.Equal(1, gotFocus);
 	}
 
 	[Fact]
-	public void NumericTextBoxTakesOnlyDigitsAndBackspace()
+	public void NumericTextBoxTakesDigitsSeparatorsTheSignAndASpaceOnlyWhenAllowed()
 	{
 		NumericTextBox box = new NumericTextBox();
-		foreach (char c in "a.-, ")
+		NumberFormatInfo format = CultureInfo.CurrentCulture.NumberFormat;
+		foreach (char c in "a ")
 		{
 			KeyPressEventArgs refused = new KeyPressEventArgs(c);
 			Protected.Call(box, "OnKeyPress", refused);
 			Assert.True(refused.Handled);
 		}
-		foreach (char c in "7\b")
+		box.AllowSpace = true;
+		foreach (char c in "7\b " + format.NumberDecimalSeparator + format.NumberGroupSeparator + format.NegativeSign)
 		{
 			KeyPressEventArgs taken = new KeyPressEventArgs(c);
 			Protected.Call(box, "OnKeyPress", taken);
@@ -355,6 +395,13 @@ public class PaintedControlsTests
 	public void PanelExPaintsItsGradientBetweenItsTwoColours()
 	{
 		PanelEx panel = new PanelEx();
+		Bitmap first = new Bitmap(panel.Width, panel.Height);
+		panel.DrawToBitmap(first, new Rectangle(Point.Empty, panel.Size));
+		panel.Width += 10;
+		Bitmap resized = new Bitmap(panel.Width, panel.Height);
+		panel.DrawToBitmap(resized, new Rectangle(Point.Empty, panel.Size));
+		// A vertical gradient does not change with the width, so a wider panel paints the same rows.
+		Assert.Equal(resized.GetPixel(25, 3), first.GetPixel(25, 3));
 		panel.ColorHigh = Color.Red;
 		panel.ColorLow = Color.Blue;
 		panel.GradientMode = LinearGradientMode.Vertical;

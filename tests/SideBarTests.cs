@@ -16,7 +16,8 @@ public class SideBarTests
 	{
 		SideBar bar = new SideBar();
 		SideBarButton first = bar.Buttons.Add(new SideBarButton());
-		SideBarButton second = bar.Buttons.Add(new SideBarButton());
+		SideBarButton second = new SideBarButton();
+		bar.Buttons.Insert(0, second);
 		SideBarButton selected = null;
 		int clicks = 0;
 		bar.ButtonSelected += delegate(SideBarButton b) { selected = b; };
@@ -96,6 +97,12 @@ public class SideBarTests
 		Assert.NotNull(third.Parent);
 		Assert.Equal(2, bar.Buttons.Count);
 		Assert.Same(second, bar.Buttons[0]);
+
+		// The finalizer's Dispose(false) leaves the buttons alone; Dispose() clears them.
+		Protected.Call(bar, "Dispose", false);
+		Assert.Equal(2, bar.Buttons.Count);
+		bar.Dispose();
+		Assert.Equal(0, bar.Buttons.Count);
 	}
 
 	[Fact]

@@ -20,11 +20,20 @@ namespace Ralvelia.AppScan.Gui.UserControls
 			string negativeSymbol = numInfo.NegativeSign;
 			string keyInput = e.KeyChar.ToString();
  
-			// Only digits and backspace pass through. Every other character, including separators,
-			// signs and spaces, is marked handled and never reaches the text.
+			// Digits, backspace, the culture's separators and negative sign pass through, and a
+			// space when AllowSpace is set. Every other character is marked handled.
 			if (Char.IsDigit(e.KeyChar))
 			{
 				// Digits are OK
+			}
+			else if (keyInput.Equals(decimalSeparator) || keyInput.Equals(groupSeparator) ||
+				keyInput.Equals(negativeSymbol))
+			{
+				// Decimal separator, group separator and negative sign are OK
+			}
+			else if (e.KeyChar == ' ' && allowSpace)
+			{
+				// Space is OK when AllowSpace is set
 			}
 			else if (e.KeyChar == '\b')
 			{

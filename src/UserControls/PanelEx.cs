@@ -90,7 +90,7 @@ namespace Ralvelia.AppScan.Gui.UserControls {
 				ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
 			// Built from the initial DisplayRectangle; OnSizeChanged replaces it whenever the
 			// panel gets a positive size.
-			this.brush = new LinearGradientBrush(DisplayRectangle, this.colorLow, this.colorHigh, this.gradientMode);
+			this.brush = new LinearGradientBrush(DisplayRectangle, this.colorHigh, this.colorLow, this.gradientMode);
 		}
 
 		protected override void OnPaint(PaintEventArgs e) {

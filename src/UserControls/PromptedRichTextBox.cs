@@ -226,6 +226,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
 	
 		protected override void OnGotFocus(EventArgs e)
 		{
+			base.OnGotFocus(e);
 			if(true == prompTextDisplayed)
 				DrawTextPrompt(_emptyPromptText);
 		}

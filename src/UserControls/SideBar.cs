@@ -139,9 +139,9 @@ namespace Ralvelia.AppScan.Gui.UserControls
 				{
 					components.Dispose();
 				}
+				// The collection is cleared only when disposing, never from the finalizer.
+				myButtons.Clear();
 			}
-			// The collection is cleared on every Dispose call, not only when disposing is true.
-			myButtons.Clear();
 			base.Dispose(disposing);
 		}
 		

@@ -12,8 +12,8 @@ namespace Ralvelia.AppScan.Gui.UserControls {
 		private SideBarButton currentSelected;
 
 		/// <summary>
-		/// Only buttons added through Add or AddRange take part in selection tracking and config
-		/// sharing; Insert adds without subscribing.
+		/// Buttons added through Add, AddRange or Insert take part in selection tracking and config
+		/// sharing.
 		/// </summary>
 		public SideBarButton Add(SideBarButton value) {
 			List.Add(value);
@@ -33,6 +33,8 @@ namespace Ralvelia.AppScan.Gui.UserControls {
 
 		public void Insert(int index, SideBarButton value) {
 			List.Insert(index, value);
+			value.ButtonSelected += new SideBarButton.ButtonSelectedDelegate(ButtonSelectedCallback);
+			value.CommonConfigChanged += new SideBarButton.CommonConfigChangeDelegate(OnCommonConfigChange);
 		}
 
 		public bool Contains(SideBarButton value) {

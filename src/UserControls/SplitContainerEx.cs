@@ -364,6 +364,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
                     this.splitContainer1.Orientation = this.orientation;
                     this.splitContainer1.ResumeLayout(true);
                 }
+                this.SetPictureBoxLocation();
                 this.SetImage();
             }
         }

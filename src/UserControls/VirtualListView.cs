@@ -292,7 +292,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
             String s = null;
 
             // Give bogus results whenever there's an error.
-            if (dispInfo.item.iItem < 0 || dispInfo.item.iItem > VirtualItems.Count)
+            if (dispInfo.item.iItem < 0 || dispInfo.item.iItem >= VirtualItems.Count)
             {
                 m.Result = (IntPtr)0;
                 return;
