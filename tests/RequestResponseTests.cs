@@ -234,6 +234,25 @@ public class RequestResponseTests : IDisposable
 	}
 
 	[Fact]
+	public void HoverEndsARequestOnItsOwnLastLineAndAValidationMayEndTheText()
+	{
+		string text = "POST /login HTTP/1.1\nHost: three.test\n\npass=secret\nHTTP/1.1 302 Found\nLocation: /home";
+		int response = text.IndexOf("HTTP/1.1 302");
+		foreach (string requestEnd in new string[] { "secret\n", "secret" })
+		{
+			control.Reset();
+			control.UpdateContent(text);
+			control.RequestsArrayList.Add(new TextSegment(0, text.IndexOf(requestEnd) + requestEnd.Length, HTTPSegmentTypes.Request));
+			control.ResponseArrayList.Add(new TextSegment(response, text.Length - response, HTTPSegmentTypes.ResponseContent));
+			control.HighlightValidationArrayList.Add(new TextSegment(text.Length - 5, 5, HTTPSegmentTypes.ResponseContent));
+			control.HighlightAndOutlineContent();
+			Assert.Equal("<b>Request</b> 1 of 1", Http.Hover(editor, text.IndexOf("pass")));
+			Assert.Equal("<b>Response content</b> 1 of 1", Http.Hover(editor, text.IndexOf("302")));
+			Assert.Equal("<b>Response content</b> 1 of 1, <B>Validation</B> 1 of 1", Http.Hover(editor, text.IndexOf("home")));
+		}
+	}
+
+	[Fact]
 	public void VirtualLinesWordWrapAndTheListProperties()
 	{
 		int lines = control.LinesCount;
@@ -246,7 +265,9 @@ public class RequestResponseTests : IDisposable
 		Assert.Equal(lines, control.LinesCount);
 
 		control.WordWrap = true;
+		control.WordWrap = true;
 		Assert.True(control.WordWrap);
+		control.WordWrap = false;
 		control.WordWrap = false;
 		Assert.False(control.WordWrap);
 
@@ -316,13 +337,28 @@ public class ContainerTests : IDisposable
 	}
 
 	[Fact]
-	public void TheSharedScrollBarMovesBothViews()
+	public void TheSharedScrollBarMovesBothViewsAndFollowsEither()
 	{
+		container.UpdateContentTest(Http.Content + new string('\n', 150));
 		container.ControlMode = RequestResponseMode.OriginalRequest;
 		container.ControlMode = RequestResponseMode.TestAndOriginalRequest;
-		Find<ActiproSoftware.WinUICore.ScrollBar>(container).Value = 5;
+		ActiproSoftware.WinUICore.ScrollBar bar = Find<ActiproSoftware.WinUICore.ScrollBar>(container);
+		bar.Value = 5;
 		Assert.Equal(5, Editor(true).EditorView.FirstVisibleDisplayLineIndex);
 		Assert.Equal(5, Editor(false).EditorView.FirstVisibleDisplayLineIndex);
+
+		Editor(true).EditorView.FirstVisibleDisplayLineIndex = 160;
+		Assert.Equal(160, bar.Value);
+		Assert.Equal(160, Editor(false).EditorView.FirstVisibleDisplayLineIndex);
+		Protected.Call(Editor(false).EditorView, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 0, 0, 1200));
+		Assert.Equal(130, bar.Value);
+		Assert.Equal(130, Editor(true).EditorView.FirstVisibleDisplayLineIndex);
+
+		// A single view scrolls past the shared bar's range on its own.
+		container.ControlMode = RequestResponseMode.TestRequest;
+		container.UpdateContentTest(Http.Content + new string('\n', 300));
+		Editor(true).EditorView.FirstVisibleDisplayLineIndex = 250;
+		Assert.Equal(250, Editor(true).EditorView.FirstVisibleDisplayLineIndex);
 	}
 
 	[Fact]

@@ -687,10 +687,9 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 										alreadyIndexed = true;
 								}
 							}
-							// A segment that reaches exactly to the end of the document is not
-							// marked. An exception thrown by the layer is ignored, and that
-							// segment is left without a highlight.
-							if(alreadyIndexed == false && syntaxEditorControl.Document.Length > textSegment.Start + textSegment.Length)
+							// An exception thrown by the layer is ignored, and that segment is left
+							// without a highlight.
+							if(alreadyIndexed == false && syntaxEditorControl.Document.Length >= textSegment.Start + textSegment.Length)
 								spanIndicatorLayer.Add(spanIndicator, textSegment.Start, textSegment.Length);
 						}
 						catch (Exception)
@@ -1079,7 +1078,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 				ActiproSoftware.SyntaxEditor.DocumentPosition topDocumentPosition = this.syntaxEditorControl.Document.OffsetToPosition(outliningNode.TextRange.StartOffset);
 				int topLine = topDocumentPosition.Line;
 				//without the -1 in some cases the tooltip for request will appear also for responses.
-				int lastLine = syntaxEditorControl.Document.OffsetToPosition(outliningNode.EndOffset).Line;
+				int lastLine = syntaxEditorControl.Document.OffsetToPosition(outliningNode.EndOffset - 1).Line;
 
 				// Moving back one line includes the block's header line, which sits just before
 				// the node's start, in the hit test.
@@ -1249,7 +1248,8 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 		{
 			set
 			{
-				this.syntaxEditorExUserControl1.SetWordWrap();
+				if (value != this.WordWrap)
+					this.syntaxEditorExUserControl1.SetWordWrap();
 			}
 
 			get

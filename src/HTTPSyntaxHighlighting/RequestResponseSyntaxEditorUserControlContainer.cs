@@ -88,6 +88,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 				{
 					requestResponseSyntaxEditorUserControlOriginalRequest.AddVirtualLines(requestResponseSyntaxEditorUserControlTestRequest.LinesCount - requestResponseSyntaxEditorUserControlOriginalRequest.LinesCount);
 				}
+				this.vScrollBar.Maximum = requestResponseSyntaxEditorUserControlTestRequest.LinesCount - 1;
 			}
 			else
 			{
@@ -609,11 +610,15 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 		}
 		private void requestResponseSyntaxEditorUserControlOriginalRequest_ViewVerticalScroll(object sender, System.EventArgs e)
 		{
-
+			// In the dual view the shared bar follows the scrolled editor, and the other editor
+			// follows the bar. Wrapped lines past the bar's range stop at its end.
+			if (this.requestResponseMode == RequestResponseMode.TestAndOriginalRequest)
+				this.vScrollBar.Value = Math.Min(requestResponseSyntaxEditorUserControlOriginalRequest.EditorView.FirstVisibleDisplayLineIndex, this.vScrollBar.Maximum);
 		}
 		private void requestResponseSyntaxEditorUserControlTestRequest_ViewVerticalScroll(object sender, System.EventArgs e)
 		{
-
+			if (this.requestResponseMode == RequestResponseMode.TestAndOriginalRequest)
+				this.vScrollBar.Value = Math.Min(requestResponseSyntaxEditorUserControlTestRequest.EditorView.FirstVisibleDisplayLineIndex, this.vScrollBar.Maximum);
 		}
 		private void vScrollBar_ThumbScrolled(object sender, System.EventArgs e)
 		{

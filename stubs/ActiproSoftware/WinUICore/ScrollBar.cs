@@ -44,6 +44,12 @@ namespace ActiproSoftware.WinUICore
 			set { bar.Value = value; }
 		}
 
+		public int Maximum
+		{
+			get { return bar.Maximum; }
+			set { bar.Maximum = value; }
+		}
+
 		public void BeginInit()
 		{
 		}
