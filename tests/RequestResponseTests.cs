@@ -105,10 +105,17 @@ public class RequestResponseTests : IDisposable
 	[Fact]
 	public void HighlightsAndOutlinesFollowTheLists()
 	{
-		ArrayList layers = new ArrayList();
-		foreach (SpanIndicatorLayer layer in editor.Document.SpanIndicatorLayers)
-			layers.Add(Count(layer));
-		Assert.Equal(new ArrayList { 2, 1, 1, 0, 1 }, layers);
+		for (int run = 0; run < 2; run++)
+		{
+			ArrayList layers = new ArrayList();
+			foreach (SpanIndicatorLayer layer in editor.Document.SpanIndicatorLayers)
+				layers.Add(Count(layer));
+			Assert.Equal(new ArrayList { 2, 1, 1, 1, 0 }, layers);
+			Assert.Equal(2, control.HighlightValidationArrayList.Count);
+			Assert.Equal("<b>Response content</b> 2 of 2, <B>Validation</B> 2 of 2", Http.Hover(editor, Http.Content.IndexOf("second page")));
+			control.UpdateContent(Http.Content);
+			control.HighlightAndOutlineContent();
+		}
 		Assert.True(control.toolStripMenuItemShowNextValidation.Enabled);
 		Assert.True(control.toolStripMenuItemShowNextModification.Enabled);
 		Assert.True(control.toolStripMenuItemShowNextDeletion.Enabled);
@@ -185,7 +192,7 @@ public class RequestResponseTests : IDisposable
 		control.ShowNextHighlight(HighlightSectionTypes.RequestModification);
 		Assert.Equal("/b", editor.SelectedView.SelectedText);
 		control.ShowNextHighlight(HighlightSectionTypes.CustomHighlight);
-		Assert.Equal("/b", editor.SelectedView.SelectedText);
+		Assert.Equal("404", editor.SelectedView.SelectedText);
 	}
 
 	[Fact]

@@ -30,6 +30,38 @@ public class SyntaxEditorExTests : IDisposable
 		return Http.Item(control.ContextMenuStripRightClick, name);
 	}
 
+	/// <summary>
+	/// Counts the message boxes shown while the action runs, closing each; another modal dialog
+	/// is handed to the given answer.
+	/// </summary>
+	private static int MessagesShownBy(Action action, Action<Form> answer = null)
+	{
+		int messages = 0;
+		Timer closer = new Timer();
+		closer.Interval = 200;
+		closer.Tick += delegate
+		{
+			foreach (Form open in Application.OpenForms)
+			{
+				if (open.GetType().Name.Contains("MessageBox"))
+				{
+					messages++;
+					open.Close();
+					return;
+				}
+				if (open.Modal && answer != null)
+				{
+					answer(open);
+					return;
+				}
+			}
+		};
+		closer.Start();
+		action();
+		closer.Stop();
+		return messages;
+	}
+
 	private void RightClick()
 	{
 		Protected.Call(Http.View(control), "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
@@ -124,6 +156,22 @@ public class SyntaxEditorExTests : IDisposable
 			Assert.StartsWith("{\\rtf1", rtf);
 			Assert.Contains("\\red0\\green0\\blue255;", rtf);
 			Assert.Equal("int x; // note", File.ReadAllText(Path.Combine(folder, "a.txt"), Encoding.Unicode));
+
+			Assert.Equal(1, MessagesShownBy(() => control.SaveFileTo(Path.Combine(folder, "none", "b.txt"), false, SyntaxEditorExUserControl.SavingFormat.TEXT)));
+
+			control.SavedFileName = "page";
+			string chosen = Path.Combine(folder, "page.html");
+			MessagesShownBy(() => Item("toolStripMenuItemSave").PerformClick(), delegate(Form dialog)
+			{
+				foreach (Control part in dialog.Controls)
+					if (part is ComboBox && part.Text == "page")
+						part.Text = chosen;
+				foreach (Control part in dialog.Controls)
+					if (part is Button && part.Text == "Save")
+						((Button)part).PerformClick();
+			});
+			Assert.Contains("// note", File.ReadAllText(chosen));
+			Assert.Equal(4, Directory.GetFiles(folder).Length);
 		}
 		finally
 		{
@@ -135,27 +183,12 @@ public class SyntaxEditorExTests : IDisposable
 	public void PrintingWithoutAPrinterShowsAMessage()
 	{
 		Assert.Equal(0, System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count);
-		int messages = 0;
-		Timer closer = new Timer();
-		closer.Interval = 200;
-		closer.Tick += delegate
+		Assert.Equal(3, MessagesShownBy(delegate
 		{
-			foreach (Form open in Application.OpenForms)
-			{
-				if (open.GetType().Name.Contains("MessageBox"))
-				{
-					messages++;
-					open.Close();
-					return;
-				}
-			}
-		};
-		closer.Start();
-		Item("toolStripMenuItemPrint").PerformClick();
-		Item("toolStripMenuItemPrintPreview").PerformClick();
-		Item("toolStripMenuItemPageSetup").PerformClick();
-		closer.Stop();
-		Assert.Equal(3, messages);
+			Item("toolStripMenuItemPrint").PerformClick();
+			Item("toolStripMenuItemPrintPreview").PerformClick();
+			Item("toolStripMenuItemPageSetup").PerformClick();
+		}));
 	}
 
 	[Fact]

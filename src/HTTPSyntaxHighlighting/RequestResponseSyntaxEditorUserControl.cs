@@ -433,7 +433,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 			HighlightSection(this.highlightValidationArrayList, HighlightSectionTypes.HighlightValidation);
 			HighlightSection(this.requestModificationArrayList, HighlightSectionTypes.RequestModification);
 			HighlightSection(this.requestDeletionArrayList, HighlightSectionTypes.RequestDeletion);
-			HighlightSection(this.customHighlightArrayList, HighlightSectionTypes.ErrorMessage);
+			HighlightSection(this.customHighlightArrayList, HighlightSectionTypes.CustomHighlight);
 
 			// Outlining must be manual so that the nodes added by AddOutlines are not replaced by
 			// the language's automatic outlining.
@@ -611,7 +611,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 
 			//Adding an initial TextSegment, that is not used, 
 			//it's just there so that outlining will not wipe out the 
-			//first TextSegment in the arrayList
+			//first TextSegment in the arrayList; it is taken out again at the end
 			if (arrayList.Count > 0)
 				arrayList.Insert(0, new TextSegment(0, 1, HTTPSegmentTypes.Unknown));
 			else
@@ -698,6 +698,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 					}
 				}
 			}
+			arrayList.RemoveAt(0);
 		}
 
 		/// <summary>
@@ -928,9 +929,10 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 
 		private void toolStripMenuItemHTTP_Click(object sender, EventArgs e)
 		{
-			// The check mark is toggled by hand, and the language is rebuilt to match the new
-			// state.
+			// The check mark is toggled by hand, and the base language is loaded afresh so the
+			// HTTP block state is rebuilt on it to match the new state.
 			this.toolStripMenuItemHTTP.Checked = !this.toolStripMenuItemHTTP.Checked;
+			this.syntaxEditorExUserControl1.LoadSyntaxHighlightingLanguage(this.syntaxEditorExUserControl1.CurrentSyntaxHighlightLanguage, false);
 
 			if (this.toolStripMenuItemHTTP.Checked == true)
 				LoadLanguage(true);

@@ -1518,9 +1518,8 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 				// language item is ever checked. NONE and Pascal leave all of them clear.
 				UnCheckAllLanguages();
 				string ActiproExamplesResPath = "Ralvelia.AppScan.Gui.UserControls.SyntaxHighlighting.HTTP.Languages.Dynamic.MergedLexers.";
-				// The current language is recorded before the resource is loaded, so it changes
-				// even when the stream is missing or loading throws.
-				currentSyntaxHighlightLanguage = syntaxHighlightLanguage;
+				// The current language is recorded only once its resource is loaded, so it stays
+				// when the stream is missing or loading throws.
 				Stream stream;
 				switch (syntaxHighlightLanguage)
 				{
@@ -1639,6 +1638,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 				if (stream != null)
 				{
 					syntaxEditorControl.Document.LoadLanguageFromXml(stream,0);		
+					currentSyntaxHighlightLanguage = syntaxHighlightLanguage;
                     // LanguageChanged fires only for user-driven changes, so a caller can set the
                     // language from code without hearing its own change echoed back.
                     if (changedByUser && LanguageChanged != null)
@@ -1888,8 +1888,8 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 		/// </summary>
 		public void SaveFileTo(string fileName, bool showDialog, SavingFormat savingFormat)
 		{
-			// Every failure, including a cancelled dialog, an IO error or a failed export, ends
-			// silently with nothing reported to the caller.
+			// A cancelled dialog ends silently. An IO error or a failed export is shown in a
+			// message box.
 			try
 			{
 				if (showDialog)
@@ -1913,25 +1913,23 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 								savedFile = savedFile.Replace("Actipro SyntaxEditor Document Text", fileName);
 								savedFile = savedFile.Replace("Code highlighting produced by Actipro SyntaxEditor", string.Empty);
 								savedFile = savedFile.Replace("http://www.ActiproSoftware.com/Products/DotNet/", string.Empty);
-								// The dialog file name already carries the chosen extension, so
-								// ".Html" is appended after it; "page.html" is written as
-								// "page.html.Html". Rtf and Txt follow the same pattern.
-								FileStream fs = new FileStream(saveFileDialog.FileName + ".Html",FileMode.Create,FileAccess.Write );
-				
-								StreamWriter sw = new StreamWriter(fs);
-								sw.Write(savedFile);
-								sw.Close();
-								fs.Close();
+								// The dialog file name already carries the chosen extension, so it
+								// is written as it is. Rtf and Txt follow the same pattern.
+								using (FileStream fs = new FileStream(saveFileDialog.FileName,FileMode.Create,FileAccess.Write ))
+								using (StreamWriter sw = new StreamWriter(fs))
+								{
+									sw.Write(savedFile);
+								}
 								break;
 							}
 							case 2:
 							{
-                                syntaxEditorControl.Document.SaveFileAsRtf(saveFileDialog.FileName + ".Rtf", syntaxEditorControl.Font, LineTerminator.Cr);
+                                syntaxEditorControl.Document.SaveFileAsRtf(saveFileDialog.FileName, syntaxEditorControl.Font, LineTerminator.Cr);
 								break;
 							}
 							case 3:
 							{
-								syntaxEditorControl.Document.SaveFile(saveFileDialog.FileName + ".Txt", Encoding.Unicode, LineTerminator.Cr);
+								syntaxEditorControl.Document.SaveFile(saveFileDialog.FileName, Encoding.Unicode, LineTerminator.Cr);
 								break;
 							}
 						}
@@ -1961,8 +1959,9 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 					}
 				}
 			}
-			catch(Exception)
+			catch(Exception exception)
 			{
+				MessageBox.Show(exception.Message);
 			}
 		}
 		#endregion
