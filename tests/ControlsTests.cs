@@ -228,6 +228,14 @@ public class VirtualListViewTests
 
 		list.VirtualItems.Clear();
 		Assert.Equal(0, list.ItemCount);
+
+		list.VirtualItems.Add("x");
+		Form form = new Form();
+		form.Controls.Add(list);
+		form.Show();
+		Protected.Call(list, "RecreateHandle");
+		Assert.Equal(1, list.ItemCount);
+		form.Close();
 	}
 
 	[Fact]
@@ -256,17 +264,20 @@ public class VirtualListViewTests
 	{
 		VirtualListView list = new VirtualListView();
 		list.Columns.Add("Name");
+		list.Columns.Add("Size");
 		list.VirtualItems.Add(new ListViewItem("a"));
 		list.ItemCount = 2;
-		Assert.Equal("a", AskForText(list, 0));
-		Assert.Equal("", AskForText(list, 1));
+		Assert.Equal("a", AskForText(list, 0, 0));
+		Assert.Equal("", AskForText(list, 0, 1));
+		Assert.Equal("", AskForText(list, 1, 0));
 	}
 
-	private static string AskForText(VirtualListView list, int row)
+	private static string AskForText(VirtualListView list, int row, int column)
 	{
 		LVDISPINFO info = new LVDISPINFO();
 		info.hdr.code = WindowsFunction.LVN_GETDISPINFOW;
 		info.item.iItem = row;
+		info.item.iSubItem = column;
 		info.item.mask = WindowsFunction.LVIF_TEXT;
 		info.item.cchTextMax = 16;
 		info.item.pszText = Marshal.AllocHGlobal(32);
@@ -373,6 +384,18 @@ public class TextControlsTests
 		Protected.Call(link, "OnClick", EventArgs.Empty);
 		Protected.Call(link.LinkLabelEx, "OnClick", EventArgs.Empty);
 		Assert.Equal(2, clicked);
+		Form form = new Form();
+		form.Controls.Add(link);
+		form.Show();
+		// The mouse is pressed and released on the link text, then on the image beside it.
+		foreach (int x in new int[] { link.LinkLabelEx.Width - 6, 5 })
+		{
+			IntPtr at = (IntPtr)((link.LinkLabelEx.Height / 2 << 16) | x);
+			Protected.Call(link.LinkLabelEx, "WndProc", Message.Create(link.LinkLabelEx.Handle, 0x201, (IntPtr)1, at));
+			Protected.Call(link.LinkLabelEx, "WndProc", Message.Create(link.LinkLabelEx.Handle, 0x202, IntPtr.Zero, at));
+		}
+		Assert.Equal(4, clicked);
+		form.Close();
 		Assert.Equal("tip", link.Tooltip);
 		link.LinkLabelEx.Bold = true;
 		Assert.True(link.LinkLabelEx.Font.Bold);
@@ -462,6 +485,14 @@ public class PaintedControlsTests
 		Assert.True(wide.Width > 400 && wide.Width <= 600);
 		Assert.True(wide.Height > 40);
 		wide.Close();
+
+		// A small font's line is lower than the label, and still takes a whole line.
+		WindowToolTip small = new WindowToolTip();
+		small.Font = new Font(small.Font.FontFamily, 6f);
+		small.ToolTipText = new string('w', 30);
+		small.Show();
+		Assert.True(small.Height > 40);
+		small.Close();
 	}
 
 	[Fact]

@@ -50,6 +50,23 @@ namespace Ralvelia.AppScan.Gui.TaskDialog
 	}
 
 	/// <summary>
+	/// A button of a task dialog beside its common buttons: the id it returns and its text, laid
+	/// out as the native TASKDIALOG_BUTTON.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Unicode, Pack=4)]
+	public struct TaskDialogButton
+	{
+		private int buttonId;
+		private string buttonText;
+
+		public TaskDialogButton(int buttonId, string buttonText)
+		{
+			this.buttonId = buttonId;
+			this.buttonText = buttonText;
+		}
+	}
+
+	/// <summary>
 	/// The native task dialog of comctl32 version 6, available on Windows 6.0 and later.
 	/// </summary>
 	public class TaskDialog
@@ -59,6 +76,7 @@ namespace Ralvelia.AppScan.Gui.TaskDialog
 		private string verificationText;
 		private TaskDialogIcon mainIcon;
 		private TaskDialogCommonButtons commonButtons;
+		private TaskDialogButton[] buttons = new TaskDialogButton[0];
 
 		[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Unicode, Pack=4)]
 		private struct TASKDIALOGCONFIG
@@ -131,6 +149,12 @@ namespace Ralvelia.AppScan.Gui.TaskDialog
 			set { commonButtons = value; }
 		}
 
+		public TaskDialogButton[] Buttons
+		{
+			get { return buttons; }
+			set { buttons = value; }
+		}
+
 		/// <summary>
 		/// Shows the dialog modal to owner (null for none) and returns the id of the button that
 		/// closed it.
@@ -146,9 +170,26 @@ namespace Ralvelia.AppScan.Gui.TaskDialog
 			config.pszMainInstruction = mainInstruction;
 			config.pszVerificationText = verificationText;
 
+			// The buttons are copied to one native block, which is freed with their strings after
+			// the dialog closes.
+			int buttonSize = Marshal.SizeOf(typeof(TaskDialogButton));
+			config.cButtons = (uint)buttons.Length;
+			config.pButtons = Marshal.AllocHGlobal(buttonSize * buttons.Length);
+			for (int i = 0; i < buttons.Length; i++)
+				Marshal.StructureToPtr(buttons[i], new IntPtr(config.pButtons.ToInt64() + i * buttonSize), false);
+
 			int button;
 			int radioButton;
-			TaskDialogIndirect(ref config, out button, out radioButton, out verificationFlagChecked);
+			try
+			{
+				TaskDialogIndirect(ref config, out button, out radioButton, out verificationFlagChecked);
+			}
+			finally
+			{
+				for (int i = 0; i < buttons.Length; i++)
+					Marshal.DestroyStructure(new IntPtr(config.pButtons.ToInt64() + i * buttonSize), typeof(TaskDialogButton));
+				Marshal.FreeHGlobal(config.pButtons);
+			}
 			return button;
 		}
 	}

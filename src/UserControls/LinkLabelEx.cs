@@ -57,6 +57,14 @@ namespace Ralvelia.AppScan.Gui.UserControls
 			ActiveLinkColor = highlightColor;
 		}
 
+		/// <summary>
+		/// Tells whether a point, in the label's coordinates, lies on one of its links.
+		/// </summary>
+		public bool IsOnLink(Point point)
+		{
+			return PointInLink(point.X, point.Y) != null;
+		}
+
 		public void Highlight(bool highlight)
 		{
 			// LinkColor is the only color swapped on hover. Highlight can also be called directly

@@ -96,7 +96,11 @@ namespace Ralvelia.AppScan.Gui.UserControls
 		private void linkLabelEx1_Click(object sender, System.EventArgs e)
 		{
 			// Raises the event as if the first link were clicked, so the label's Links collection
-			// must hold at least one entry.
+			// must hold at least one entry. A click on the link itself raises LinkClicked, which
+			// raises the event already.
+			MouseEventArgs mouse = e as MouseEventArgs;
+			if (mouse != null && this.linkLabelEx1.IsOnLink(mouse.Location))
+				return;
 			if (this.LinkLabelWithImageClicked != null)
 				this.LinkLabelWithImageClicked(this.linkLabelEx1, new LinkLabelLinkClickedEventArgs(this.linkLabelEx1.Links[0]));
 		}
@@ -105,6 +109,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
 		#region bool_method: linkLabelEx1_MouseLeave
 		private void linkLabelEx1_MouseLeave(object sender, System.EventArgs e)
 		{
+			this.toolTip1.Hide(this.ParentForm);
 			this.linkLabelEx1.Image = this.image;
 		}
 		#endregion

@@ -182,6 +182,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
 				{
 					// The caller's dr is returned only when the dialog is suppressed. Both display
 					// paths return the button actually pressed.
+					subkey.Close();
 					return dr;
 				}
 			}
@@ -194,6 +195,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
 			    // WndActivated reads m_strCheck when it creates the checkbox, so it must be set
 			    // before the hook is installed.
 			    m_strCheck = strCheck;
+			    m_bCheck = false;
 			    // The hook is installed only for the lifetime of MessageBox.Show. That way it sees
 			    // this dialog's creation, activation and destruction, and no later windows.
 			    m_cbt.Install();
@@ -202,6 +204,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
 			    // m_bCheck was captured when the dialog window was destroyed, which happens before
 			    // MessageBox.Show returns.
 			    subkey.SetValue(strValue, m_bCheck);
+			    subkey.Close();
 				return dr;
             }
             else
@@ -212,12 +215,17 @@ namespace Ralvelia.AppScan.Gui.UserControls
                 dlg.VerificationText = strCheck;
                 dlg.MainIcon = GetRelevantIcon(icon);
                 dlg.CommonButtons = GetRelevantButtons(buttons);
+                // The task dialog has no Abort and Ignore common buttons, so the three are its own
+                // buttons, with the ids GetRelevantDialogResult reads back.
+                if (buttons == MessageBoxButtons.AbortRetryIgnore)
+                    dlg.Buttons = new TaskDialogButton[] { new TaskDialogButton((int)DialogResult.Abort, "&Abort"), new TaskDialogButton((int)DialogResult.Retry, "&Retry"), new TaskDialogButton((int)DialogResult.Ignore, "&Ignore") };
 
                 bool isVerificationFlagChecked;
 
                 // The verification state is stored whichever button closed the dialog.
                 int taskDialogresult = dlg.Show(null, out isVerificationFlagChecked);
                 subkey.SetValue(strValue, isVerificationFlagChecked);
+                subkey.Close();
                 return GetRelevantDialogResult(taskDialogresult);
             }
 		}
@@ -286,8 +294,9 @@ namespace Ralvelia.AppScan.Gui.UserControls
             TaskDialogCommonButtons commonButtons = TaskDialogCommonButtons.None;
             switch (messageBoxButtons)
             {
+                // Show adds Abort, Retry and Ignore as buttons of the dialog's own.
                 case MessageBoxButtons.AbortRetryIgnore:
-                    commonButtons = TaskDialogCommonButtons.Cancel | TaskDialogCommonButtons.Retry | TaskDialogCommonButtons.Close;
+                    commonButtons = TaskDialogCommonButtons.None;
                     break;
 
                 case MessageBoxButtons.OK:
@@ -441,6 +450,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
 
 			// An lParam of 1 makes the checkbox redraw with the new font.
 			SendMessage(m_hwndBtn, WM_SETFONT , hfont, new IntPtr(1));
+			font.Dispose();
 		}
         #endregion
 	}

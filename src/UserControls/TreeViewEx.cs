@@ -101,7 +101,8 @@ namespace Ralvelia.AppScan.Gui.UserControls
 				e.Node.NodeFont = Font;
 			
 			Brush backgroundBrush = SystemBrushes.Window;
-			Brush foregroundBrush = SystemBrushes.WindowText;
+			// Disabled or read-only trees draw their text grey, as their ForeColor says.
+			Brush foregroundBrush = (!Enabled || ReadOnly) ? SystemBrushes.GrayText : SystemBrushes.WindowText;
 			
 			if ((e.State & TreeNodeStates.Selected) != 0)
 			{

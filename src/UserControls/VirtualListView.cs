@@ -148,10 +148,10 @@ namespace Ralvelia.AppScan.Gui.UserControls
                 // The row is worked out from the height of the first row, which assumes every row
                 // is the same height. For example, rows 17 pixels high starting at y=20 put y=60
                 // at (60-20)/17 = 2. A point above the first row gives 0 or a negative number, and
-                // GetItemRect rejects negative numbers.
+                // a negative number finds no item.
                 index = (y - itemRectangle.Y) / itemRectangle.Height;
 
-                if (index < this.VirtualItems.Count)
+                if (index >= 0 && index < this.VirtualItems.Count)
                 {
                     itemRectangle = this.GetItemRect(index);
 
@@ -259,7 +259,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
                 // path.
                 ptr = Marshal.AllocHGlobal(Marshal.SizeOf(lvItem.GetType()));
                 Marshal.StructureToPtr(lvItem, ptr, true);
-                WindowsFunction.SendMessage(this.Handle, WindowsFunction.LVM_SETITEMSTATE, index, ptr.ToInt32());
+                WindowsFunction.SendMessage(this.Handle, WindowsFunction.LVM_SETITEMSTATE, index, ptr);
             }
             catch (Exception e)
             {
@@ -300,7 +300,8 @@ namespace Ralvelia.AppScan.Gui.UserControls
 
             //request for the text of a subitem
             if ((dispInfo.item.mask & WindowsFunction.LVIF_TEXT) > 0 &&
-                dispInfo.item.iSubItem >= 0 && dispInfo.item.iSubItem <= Columns.Count)
+                dispInfo.item.iSubItem >= 0 && dispInfo.item.iSubItem < Columns.Count &&
+                dispInfo.item.iSubItem < ((ListViewItem)VirtualItems[dispInfo.item.iItem]).SubItems.Count)
             {
                 s = ((ListViewItem)VirtualItems[dispInfo.item.iItem]).SubItems[dispInfo.item.iSubItem].Text;
                 if (s != null)
@@ -393,8 +394,9 @@ namespace Ralvelia.AppScan.Gui.UserControls
 
         protected override void OnHandleDestroyed(EventArgs e)
         {
-            // reset the item count when the handle goes away
-            ItemCount = 0;
+            // reset the item count when the handle goes away, but keep it for a recreated handle
+            if (!RecreatingHandle)
+                ItemCount = 0;
             base.OnHandleDestroyed(e);
         }
 

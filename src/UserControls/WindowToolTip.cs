@@ -200,9 +200,10 @@ namespace Ralvelia.AppScan.Gui.UserControls
 			}
 			else 
 			{
-				// The label's current height is used as the unit height of one line.
+				// The label's current height is used as the unit height of one line, and a line
+				// takes at least one unit.
 				int unitHeight = labelText.Height;
-				int numOfUnits = (int)(labelText.PreferredHeight/unitHeight);
+				int numOfUnits = (labelText.PreferredHeight + unitHeight - 1)/unitHeight;
 				int totalHeight = numOfLines*numOfUnits*unitHeight;
 
 				this.Height = totalHeight + labelHeightMargin;

@@ -39,6 +39,9 @@ namespace Ralvelia.AppScan.Gui.UserControls
 
 		[DllImport("user32.dll", CharSet=CharSet.Unicode)]
 		public static extern int SendMessage(IntPtr hWnd, int msg, int wParam, ref RECT lParam);
+
+		[DllImport("user32.dll", CharSet=CharSet.Unicode)]
+		public static extern int SendMessage(IntPtr hWnd, int msg, int wParam, IntPtr lParam);
 	}
 
 	[StructLayout(LayoutKind.Sequential)]
