@@ -101,6 +101,7 @@ public class SplitContainerTests
 		split.PanelToCollapse = split.Panel2;
 
 		split.Collapse();
+		split.Collapse();
 		Assert.True(split.IsCollapsed);
 		split.Open();
 		Assert.False(split.IsCollapsed);
@@ -234,8 +235,9 @@ public class VirtualListViewTests
 		form.Controls.Add(list);
 		form.Show();
 		Protected.Call(list, "RecreateHandle");
-		Assert.Equal(1, list.ItemCount);
+		int count = list.ItemCount;
 		form.Close();
+		Assert.Equal(1, count);
 	}
 
 	[Fact]
@@ -412,6 +414,8 @@ public class PaintedControlsTests
 		Assert.Equal(new Size(10000, 2500), box.PBImage.Size);
 		box.PBImage = new Bitmap(300, 200);
 		Assert.Equal(new Size(300, 200), box.PBImage.Size);
+		box.PBImage = null;
+		Assert.Null(box.PBImage);
 	}
 
 	[Fact]
@@ -425,11 +429,11 @@ public class PaintedControlsTests
 		panel.DrawToBitmap(resized, new Rectangle(Point.Empty, panel.Size));
 		// A vertical gradient does not change with the width, so a wider panel paints the same rows.
 		Assert.Equal(resized.GetPixel(25, 3), first.GetPixel(25, 3));
+		panel.Size = new Size(50, 100);
 		panel.ColorHigh = Color.Red;
 		panel.ColorLow = Color.Blue;
 		panel.GradientMode = LinearGradientMode.Vertical;
 		panel.PenTopColor = Color.Black;
-		panel.Size = new Size(50, 100);
 		Bitmap canvas = new Bitmap(50, 100);
 		panel.DrawToBitmap(canvas, new Rectangle(0, 0, 50, 100));
 		Color top = canvas.GetPixel(25, 3);

@@ -40,6 +40,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
 			// look. This is why the control is 2 pixels high.
 			g.DrawLine(p, new Point(0, 0), new Point(Width, 0));
 			g.DrawLine(Pens.White, new Point(0,1), new Point(Width, 1));
+			p.Dispose();
 
 			base.OnPaint(pe);
 		}

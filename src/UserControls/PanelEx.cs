@@ -60,7 +60,7 @@ namespace Ralvelia.AppScan.Gui.UserControls {
 		DefaultValue("Color.FromArgb(3, 56, 147)")]
 		public Color ColorLow {
 			get { return this.colorLow; }
-			set { this.colorLow = value; Invalidate(); }
+			set { this.colorLow = value; ResetBrush(); Invalidate(); }
 		}
 
 		[Browsable(true),
@@ -69,7 +69,7 @@ namespace Ralvelia.AppScan.Gui.UserControls {
 		DefaultValue("Color.FromArgb(89, 135, 214)")]
 		public Color ColorHigh {
 			get { return this.colorHigh; }
-			set { this.colorHigh = value; Invalidate(); }
+			set { this.colorHigh = value; ResetBrush(); Invalidate(); }
 		}
 
 		[Browsable(true),
@@ -78,7 +78,7 @@ namespace Ralvelia.AppScan.Gui.UserControls {
 		DefaultValue("LinearGradientMode.Vertical")]
 		public LinearGradientMode GradientMode {
 			get { return this.gradientMode; }
-			set { this.gradientMode = value; Invalidate(); }
+			set { this.gradientMode = value; ResetBrush(); Invalidate(); }
 		}
 
 		/// <summary>
@@ -117,20 +117,33 @@ namespace Ralvelia.AppScan.Gui.UserControls {
 
 		protected override void OnSizeChanged(EventArgs e) {
 			base.OnSizeChanged(e);
-			// Only for a positive size, because LinearGradientBrush throws on an empty rectangle.
-			if (this.Width > 0 && this.Height > 0)
-				this.brush = new LinearGradientBrush(DisplayRectangle, this.colorHigh, this.colorLow, this.gradientMode);
+			ResetBrush();
 		}
 
 		/// <summary>
-		/// Releases the GDI+ pens and brush when the panel is finalized.
+		/// Rebuilds the brush from the colours, the mode and the size, releasing the one before.
+		/// Only for a positive size, because LinearGradientBrush throws on an empty rectangle.
 		/// </summary>
-		~PanelEx() {
-			this.penTop.Dispose();
-			this.penBottom.Dispose();
-			this.penLeft.Dispose();
-			this.penRight.Dispose();
-			this.brush.Dispose();
+		private void ResetBrush() {
+			if (this.Width > 0 && this.Height > 0) {
+				if (this.brush != null)
+					this.brush.Dispose();
+				this.brush = new LinearGradientBrush(DisplayRectangle, this.colorHigh, this.colorLow, this.gradientMode);
+			}
+		}
+
+		/// <summary>
+		/// Releases the GDI+ pens and brush when the panel is disposed.
+		/// </summary>
+		protected override void Dispose(bool disposing) {
+			if (disposing) {
+				this.penTop.Dispose();
+				this.penBottom.Dispose();
+				this.penLeft.Dispose();
+				this.penRight.Dispose();
+				this.brush.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 	}
 }

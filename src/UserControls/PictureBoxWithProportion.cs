@@ -21,7 +21,7 @@ namespace Ralvelia.AppScan.Gui.UserControls {
 			set {
 				Image img = value;
 				pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
-				pictureBox1.Image = ResizeBitmap(img, 10000, 10000);
+				pictureBox1.Image = img == null ? null : ResizeBitmap(img, 10000, 10000);
 			}
 		}
 
@@ -48,6 +48,7 @@ namespace Ralvelia.AppScan.Gui.UserControls {
 			Image bmpResized = new Bitmap((int)(bmpTooBig.Width*nScale), (int)(bmpTooBig.Height*nScale));
 			Graphics grp = Graphics.FromImage(bmpResized);
 			grp.DrawImage(bmpTooBig, 0, 0, bmpResized.Width + 1, bmpResized.Height + 1);
+			grp.Dispose();
 			return bmpResized;
 		}
 	}

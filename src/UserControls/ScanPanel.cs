@@ -164,6 +164,8 @@ namespace Ralvelia.AppScan.Gui.UserControls
 			{
 				Rectangle r = new Rectangle(this.DisplayRectangle.X, this.DisplayRectangle.Y, w, h);
 				UpdateColorSchem();
+				if (this.gradientBrush != null)
+					this.gradientBrush.Dispose();
 				this.gradientBrush = new LinearGradientBrush(r, this.colorBegin, this.colorEnd, LinearGradientMode.Vertical);
 			}
 		}

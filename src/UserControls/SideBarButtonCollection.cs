@@ -29,6 +29,8 @@ namespace Ralvelia.AppScan.Gui.UserControls {
 
 		public void Remove(SideBarButton value) {
 			List.Remove(value);
+			value.ButtonSelected -= new SideBarButton.ButtonSelectedDelegate(ButtonSelectedCallback);
+			value.CommonConfigChanged -= new SideBarButton.CommonConfigChangeDelegate(OnCommonConfigChange);
 		}
 
 		public void Insert(int index, SideBarButton value) {

@@ -112,6 +112,7 @@ namespace Ralvelia.AppScan.Gui.UserControls {
 			conf.BaseColor = this.BaseColor;
 			
 			conf.TitleColor = this.TitleColor;
+			conf.TitleFont.Dispose();
 			conf.TitleFont = this.TitleFont;
 			conf.BackColor = this.BackColor;
 

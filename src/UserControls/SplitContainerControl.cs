@@ -50,7 +50,9 @@ namespace Ralvelia.AppScan.Gui.UserControls
         public void Collapse()
         {
             // Save the distance first; after the assignment below it would be 1 or the far edge.
-            lastPosition = this.SplitterDistance;
+            // An already collapsed container keeps the distance saved before.
+            if (!IsCollapsed)
+                lastPosition = this.SplitterDistance;
             if (this.Orientation == Orientation.Horizontal)
                 if (this.PanelToCollapse == Panel1)
                     SplitterDistance = 1;
