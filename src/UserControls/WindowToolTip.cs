@@ -203,7 +203,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
 				// The label's current height is used as the unit height of one line, and a line
 				// takes at least one unit.
 				int unitHeight = labelText.Height;
-				int numOfUnits = (labelText.PreferredHeight + unitHeight - 1)/unitHeight;
+				int numOfUnits = Math.Max(1, labelText.PreferredHeight/unitHeight);
 				int totalHeight = numOfLines*numOfUnits*unitHeight;
 
 				this.Height = totalHeight + labelHeightMargin;
