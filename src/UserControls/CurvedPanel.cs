@@ -62,22 +62,22 @@ namespace Ralvelia.AppScan.Gui.UserControls
 			             	new Point(0,Height-9)
 			             };
 			
-			Brush whitebrush;
+			Brush cornerBrush;
 			// The corners outside the polygon take the parent's back color if it is a system
 			// color, so they blend in. Otherwise ControlLightLight is used.
 			if (Parent != null && Parent.BackColor.IsSystemColor)
-				whitebrush = SystemBrushes.FromSystemColor(Parent.BackColor);
+				cornerBrush = SystemBrushes.FromSystemColor(Parent.BackColor);
 			else
-				whitebrush = SystemBrushes.ControlLightLight;
+				cornerBrush = SystemBrushes.ControlLightLight;
 			// FromSystemColor accepts only system colors, so BackColor must be one.
-			Brush bluebrush = SystemBrushes.FromSystemColor(BackColor);
-			e.Graphics.FillRectangle(whitebrush, -1, -1, Width+1, Height+1);
-			e.Graphics.FillPolygon(bluebrush, borderPoints);
+			Brush backBrush = SystemBrushes.FromSystemColor(BackColor);
+			e.Graphics.FillRectangle(cornerBrush, -1, -1, Width+1, Height+1);
+			e.Graphics.FillPolygon(backBrush, borderPoints);
 			
 			// Only the pen is disposed. The system brushes are shared and must not be disposed.
-			using (Pen greypen = new Pen(SystemColors.ControlDarkDark))
+			using (Pen borderPen = new Pen(SystemColors.ControlDarkDark))
 			{
-				e.Graphics.DrawPolygon(greypen, borderPoints);
+				e.Graphics.DrawPolygon(borderPen, borderPoints);
 			}
 		}
 	}
