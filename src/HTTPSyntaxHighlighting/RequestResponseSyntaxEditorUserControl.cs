@@ -25,7 +25,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 		/// Holds the start offsets (not line numbers) of every outlined request block, in the order
 		/// AddOutlines met them. ShowNextRequest turns each one into a line when it jumps.
 		/// </summary>
-		private ArrayList requestsSpanIndicatorsArrayList = new ArrayList(); //spanIndicatorsArrayList of all requests. Use for NextRequest jump
+		private ArrayList requestStartOffsetsArrayList = new ArrayList(); //start offsets of all requests. Use for NextRequest jump
 
 		//Indicator Layers
 		private SpanIndicatorLayer validationSpanIndicatorLayer = new SpanIndicatorLayer("Validation", 0);
@@ -276,21 +276,21 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 		{
 			// With no outlined requests there is no target. The first request is kept as the
 			// wrap-around target when the caret is already past the last one.
-			if (requestsSpanIndicatorsArrayList.Count == 0)
+			if (requestStartOffsetsArrayList.Count == 0)
 				return;
 
-			int goToLine = this.syntaxEditorControl.Document.OffsetToPosition((int)requestsSpanIndicatorsArrayList[0]).Line; //for the first
+			int goToLine = this.syntaxEditorControl.Document.OffsetToPosition((int)requestStartOffsetsArrayList[0]).Line; //for the first
 
-			for (int index = 0; index < requestsSpanIndicatorsArrayList.Count; index++)
+			for (int index = 0; index < requestStartOffsetsArrayList.Count; index++)
 			{
-				int lineNumber = (int)requestsSpanIndicatorsArrayList[index];
+				int startOffset = (int)requestStartOffsetsArrayList[index];
 				DocumentPosition currentDocumentPosition = this.syntaxEditorControl.Caret.DocumentPosition;
 
 				// Compares lines, not offsets. A request that starts on the caret's own line is
 				// skipped, so repeated jumps move forward.
-				if (currentDocumentPosition.Line < this.syntaxEditorControl.Document.OffsetToPosition(lineNumber).Line)
+				if (currentDocumentPosition.Line < this.syntaxEditorControl.Document.OffsetToPosition(startOffset).Line)
 				{
-					goToLine = this.syntaxEditorControl.Document.OffsetToPosition(lineNumber).Line;
+					goToLine = this.syntaxEditorControl.Document.OffsetToPosition(startOffset).Line;
 					break;
 				}
 			}
@@ -305,7 +305,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 		{
 			// Empties every tracking list and the text. The span indicator layers and the language
 			// set up in InitializeEditor stay in place.
-			this.requestsSpanIndicatorsArrayList.Clear();
+			this.requestStartOffsetsArrayList.Clear();
 			this.highlightValidationSpanIndicatorsArrayList.Clear();
 			this.requestModificationSpanIndicatorsArrayList.Clear();
 			this.requestDeletionSpanIndicatorsArrayList.Clear();
@@ -440,7 +440,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 			this.syntaxEditorControl.Document.Outlining.Mode = OutliningMode.Manual;
 			// Cleared here because AddOutlines appends a start offset for every request segment it
 			// outlines.
-			this.requestsSpanIndicatorsArrayList.Clear();
+			this.requestStartOffsetsArrayList.Clear();
 			AddOutlines(this.requestsArrayList, Strings.Instance.GetString("SyntaxEditorControl.Request"), HTTPSegmentTypes.Request);
 			AddOutlines(this.responseArrayList, Strings.Instance.GetString("SyntaxEditorControl.ResponseContent"), HTTPSegmentTypes.ResponseContent);
 
@@ -563,7 +563,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 				// Request offsets are recorded by comparing the localized caption, so this only
 				// happens for the call that passes the request caption.
 				if (collapsedText == Strings.Instance.GetString("SyntaxEditorControl.Request"))
-					requestsSpanIndicatorsArrayList.Add(textSegment.Start);
+					requestStartOffsetsArrayList.Add(textSegment.Start);
 
 				//bug fix, in some cases the text selection doesn't include the whole of the text that is displayed...
 				if (this.syntaxEditorControl.Text.Length >= textSegment.Start + textSegment.Length)
