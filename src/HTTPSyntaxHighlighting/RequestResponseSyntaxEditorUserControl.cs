@@ -585,7 +585,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 						// The node is looked up again by offset to get the instance that was
 						// created. Its identity is what GetRelevantToolTipText later uses to tell
 						// requests from response contents.
-						OutliningNode outliningNode = (OutliningNode)(this.syntaxEditorControl.Document.Outlining.RootNode.FindNode(startLineEndOffset));
+						OutliningNode outliningNode = this.syntaxEditorControl.Document.Outlining.RootNode.FindNode(startLineEndOffset);
 
 						if (outliningNode != null)
 						{

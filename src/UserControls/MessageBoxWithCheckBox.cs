@@ -397,11 +397,11 @@ namespace Ralvelia.AppScan.Gui.UserControls
 			IntPtr hwndLabel = GetDlgItem(m_hwnd, 0xFFFF); //IDC_STATIC
 			if (hwndLabel != IntPtr.Zero)
 			{
-				hfont = SendMessage(hwndLabel, (int) WM_GETFONT, IntPtr.Zero, IntPtr.Zero);
+				hfont = SendMessage(hwndLabel, WM_GETFONT, IntPtr.Zero, IntPtr.Zero);
 			}
 			else
 			{
-				hfont = SendMessage(m_hwnd, (int) WM_GETFONT, IntPtr.Zero, IntPtr.Zero);
+				hfont = SendMessage(m_hwnd, WM_GETFONT, IntPtr.Zero, IntPtr.Zero);
 			}
 			Font font = Font.FromHfont(hfont);
 

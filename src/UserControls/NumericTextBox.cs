@@ -14,7 +14,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
 		protected override void OnKeyPress(KeyPressEventArgs e)
 		{
 			base.OnKeyPress (e);
-			NumberFormatInfo numInfo = (NumberFormatInfo)CultureInfo.CurrentCulture.NumberFormat;
+			NumberFormatInfo numInfo = CultureInfo.CurrentCulture.NumberFormat;
 			string decimalSeparator = numInfo.NumberDecimalSeparator;
 			string groupSeparator = numInfo.NumberGroupSeparator;
 			string negativeSymbol = numInfo.NegativeSign;

@@ -292,8 +292,8 @@ namespace Ralvelia.AppScan.Gui.UserControls
 				float y = 0;
 				if(icon == null)
 				{
-					x = (float)(ClientRectangle.Width - sz.Width)/2 + offset; 
-					y = (float)(ClientRectangle.Height - sz.Height)/2 + offset; 
+					x = (ClientRectangle.Width - sz.Width)/2 + offset; 
+					y = (ClientRectangle.Height - sz.Height)/2 + offset; 
 				}
 
 				else
@@ -301,24 +301,24 @@ namespace Ralvelia.AppScan.Gui.UserControls
 					switch(textOrientation)
 					{
 						case TextLocation.Bottom:
-							x = (float)(ClientRectangle.Width - sz.Width)/2 + offset; 
+							x = (ClientRectangle.Width - sz.Width)/2 + offset; 
 							// The text starts just below the icon, using the same one-third offset
 							// as the icon.
 							y = (ClientRectangle.Height - icon.Size.Height)/3 + offset + icon.Size.Height; 
 							break;
 						case TextLocation.Top:
-							x = (float)(ClientRectangle.Width - sz.Width)/2 + offset; 
+							x = (ClientRectangle.Width - sz.Width)/2 + offset; 
 							// The text ends just above the icon, so its own height is subtracted.
 							y = (ClientRectangle.Height - icon.Size.Height)*2/3 + offset - sz.Height; 
 							break;
 						case TextLocation.Right:
 							x = (ClientRectangle.Width - icon.Size.Width)/12 + offset + icon.Size.Width; 
-							y = (float)(ClientRectangle.Height - sz.Height)/2 + offset; 
+							y = (ClientRectangle.Height - sz.Height)/2 + offset; 
 							break;
 						case TextLocation.Left:
 							// The text ends at the icon's left edge, so its width is subtracted.
 							x = (ClientRectangle.Width - icon.Size.Width)*11/12 + offset - sz.Width; 
-							y = (float)(ClientRectangle.Height - sz.Height)/2 + offset; 
+							y = (ClientRectangle.Height - sz.Height)/2 + offset; 
 							break;
 					}
 				}

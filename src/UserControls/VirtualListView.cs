@@ -348,7 +348,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
 
             switch (m.Msg)
             {
-                case (int)WindowsFunction.OCM_NOTIFY:
+                case WindowsFunction.OCM_NOTIFY:
                     // Notifications from the native list view come back to this control as
                     // reflected OCM_NOTIFY messages.
                     nm = (NMHDR)m.GetLParam(typeof(NMHDR));
