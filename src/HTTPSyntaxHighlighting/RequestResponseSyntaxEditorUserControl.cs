@@ -786,9 +786,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 				return string.Empty;
 			}
 
-			string tooltipText = string.Format("<b>" + type + "</b> " + Strings.Instance.GetString("SyntaxEditorControl.BlockX_Of_Y"), relevantBlockIndex, totalBlockCount);
-
-			return tooltipText;
+			return string.Format("<b>" + type + "</b> " + Strings.Instance.GetString("SyntaxEditorControl.BlockX_Of_Y"), relevantBlockIndex, totalBlockCount);
 		}
 
 		/// <summary>
@@ -1067,18 +1065,13 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 			}
 
 			string tooltipText = string.Empty;
-			string tokenRelevantText = string.Empty;
 
 			//Iterating over all parent blocks
 			for (int outliningNodeIndex = 0; outliningNodeIndex < this.syntaxEditorControl.Document.Outlining.RootNode.Count; outliningNodeIndex++)
 			{
 				//Getting text markers of the parent line to determine if the user mouse is within the node
 				OutliningNode outliningNode = this.syntaxEditorControl.Document.Outlining.RootNode[outliningNodeIndex];
-				DocumentPosition outlineStartDocumentPosition = this.syntaxEditorControl.Document.OffsetToPosition(outliningNode.StartOffset);
-				int outlineStartTextMarkersLineNumber = outlineStartDocumentPosition.Line;
-				int outlineEndLineNumber = this.syntaxEditorControl.Document.OffsetToPosition(outliningNode.EndOffset).Line;
-				ActiproSoftware.SyntaxEditor.DocumentPosition topDocumentPosition = this.syntaxEditorControl.Document.OffsetToPosition(outliningNode.TextRange.StartOffset);
-				int topLine = topDocumentPosition.Line;
+				int topLine = this.syntaxEditorControl.Document.OffsetToPosition(outliningNode.TextRange.StartOffset).Line;
 				//without the -1 in some cases the tooltip for request will appear also for responses.
 				int lastLine = syntaxEditorControl.Document.OffsetToPosition(outliningNode.EndOffset - 1).Line;
 
@@ -1099,7 +1092,6 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 						DocumentPosition documentPosition = this.syntaxEditorControl.Document.OffsetToPosition(e.HitTestResult.Token.StartOffset);
 						int line = documentPosition.Line;
 						int startLineEndOffset = this.syntaxEditorControl.Document.Lines[line].EndOffset;
-						int lengthLine = this.syntaxEditorControl.Document.Lines[line].Length;
 						outliningNode = outliningNode.FindNode(startLineEndOffset);
 
 						if (outliningNode != null && outliningNode.Expanded == true)
@@ -1118,7 +1110,6 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 				}
 			}
 
-			tooltipText += tokenRelevantText;
 			bool hoveringValidationHighlight = false;
 
 			// Checks the kinds in order: validation, then modification, then deletion and custom.

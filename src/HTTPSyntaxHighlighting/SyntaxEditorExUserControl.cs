@@ -1018,8 +1018,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 			{
 				// This font is built with only family and size, so the style, unit and charset
 				// from InitializeComponent are lost after the first step.
-				Font f = new Font(this.syntaxEditorControl.Font.FontFamily, this.syntaxEditorControl.Font.Size +1);
-				this.syntaxEditorControl.Font = f;
+				this.syntaxEditorControl.Font = new Font(this.syntaxEditorControl.Font.FontFamily, this.syntaxEditorControl.Font.Size +1);
 				toolStripMenuItemDecreaseFont.Enabled = true;
 			}
 			else
@@ -1034,8 +1033,7 @@ namespace Ralvelia.AppScan.Gui.HTTPSyntaxHighlighting
 		{
 			if (this.syntaxEditorControl.Font.Size > 3)
 			{
-				Font f = new Font(this.syntaxEditorControl.Font.FontFamily, this.syntaxEditorControl.Font.Size -1);
-				this.syntaxEditorControl.Font = f;
+				this.syntaxEditorControl.Font = new Font(this.syntaxEditorControl.Font.FontFamily, this.syntaxEditorControl.Font.Size -1);
 				// MinimumDisplayLineHeight shrinks by 2 on each decrease but never grows on
 				// increase, so repeated decreases can push it below 0, the value InitializeEditor
 				// sets.

@@ -85,20 +85,16 @@ namespace Ralvelia.AppScan.Gui.UserControls
 		private int CoreHookProc(int code, IntPtr wParam, IntPtr lParam)
 		{
 			// For these three codes wParam is the handle of the window concerned.
-			HookEventArgs e = new HookEventArgs();
-			e.HookCode = code;
-			e.wParam = wParam;
-			e.lParam = lParam;
-			switch (e.HookCode)
+			switch (code)
 			{
 				case HCBT_CREATEWND:
-					Raise(WindowCreated, e.wParam);
+					Raise(WindowCreated, wParam);
 					break;
 				case HCBT_DESTROYWND:
-					Raise(WindowDestroyed, e.wParam);
+					Raise(WindowDestroyed, wParam);
 					break;
 				case HCBT_ACTIVATE:
-					Raise(WindowActivated, e.wParam);
+					Raise(WindowActivated, wParam);
 					break;
 			}
 			return CallNextHookEx(hhook, code, wParam, lParam);

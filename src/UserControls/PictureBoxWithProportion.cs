@@ -19,9 +19,8 @@ namespace Ralvelia.AppScan.Gui.UserControls {
 			// Caps the image at 10000 by 10000 pixels, then Zoom fits it to the box with its
 			// aspect ratio kept.
 			set {
-				Image img = value;
 				pictureBox1.SizeMode = PictureBoxSizeMode.Zoom;
-				pictureBox1.Image = img == null ? null : ResizeBitmap(img, 10000, 10000);
+				pictureBox1.Image = value == null ? null : ResizeBitmap(value, 10000, 10000);
 			}
 		}
 

@@ -402,8 +402,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
             // based on the orientation 
             if (this.Orientation == Orientation.Vertical)
             {
-                Size sz = this.imageListVirtical.ImageSize;
-                int TopDelta = sz.Height / 2;
+                int TopDelta = this.imageListVirtical.ImageSize.Height / 2;
                 // This uses the image list's image size, not the fixed 70 by 8 size given to the
                 // picture box.
                 this.pictureBox1.Location = new Point(0, (panelHighlight.Height / 2) - TopDelta);

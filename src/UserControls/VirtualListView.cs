@@ -321,19 +321,14 @@ namespace Ralvelia.AppScan.Gui.UserControls
             //request for the index of the image to display
             if ((dispInfo.item.mask & WindowsFunction.LVIF_IMAGE) > 0)
             {
-                int imageNumber = 0;
-                imageNumber = ((ListViewItem)VirtualItems[dispInfo.item.iItem]).ImageIndex;
-
-                dispInfo.item.iImage = imageNumber;
+                dispInfo.item.iImage = ((ListViewItem)VirtualItems[dispInfo.item.iItem]).ImageIndex;
                 Marshal.StructureToPtr(dispInfo, m.LParam, false);
             }
             //request for the indentation level
             if ((dispInfo.item.mask & WindowsFunction.LVIF_INDENT) > 0)
             {
                 // not indenting items
-                int indentNumber = 0;
-
-                dispInfo.item.iIndent = indentNumber;
+                dispInfo.item.iIndent = 0;
                 Marshal.StructureToPtr(dispInfo, m.LParam, false);
             }
 
@@ -403,10 +398,8 @@ namespace Ralvelia.AppScan.Gui.UserControls
         protected void OnBeginItemDrag(MouseButtons mouseButton, ref Message m)
         {
             NMLISTVIEW nmlv = (NMLISTVIEW)m.GetLParam(typeof(NMLISTVIEW));
-            ListViewItem listViewItem = null;
-
             // Find the ListViewItem for the item being dragged.
-            listViewItem = (ListViewItem)VirtualItems[nmlv.iItem];
+            ListViewItem listViewItem = (ListViewItem)VirtualItems[nmlv.iItem];
 
             // Fire a drag event to our owner.
             OnItemDrag(new ItemDragEventArgs(mouseButton, listViewItem));
@@ -469,11 +462,10 @@ namespace Ralvelia.AppScan.Gui.UserControls
 
         public int Add(object value)
         {
-            int value2;
-            value2 = list.Add(value);
+            int index = list.Add(value);
             // IMPORTANT: refresh the count of listview's items
             listView.ItemCount = list.Count;
-            return value2;
+            return index;
         }
 
         /// <summary>
@@ -532,8 +524,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
 
         public int IndexOf(object item)
         {
-            int value = list.IndexOf(item);
-            return value;
+            return list.IndexOf(item);
         }
         /// <summary>
         /// insertion of new item in the listview
