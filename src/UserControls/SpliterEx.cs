@@ -97,9 +97,9 @@ namespace Ralvelia.AppScan.Gui.UserControls
                     // X instead of right of it, so it sits off-centre when the parent collapses
                     // Panel2.
                     x = SplitterRectangle.X + SplitterWidth / 2f * panel;
-                    // Subtracting 33 centres a 66-pixel run on the splitter's height, e.g. height
-                    // 400 gives y = 167.
-                    y = SplitterRectangle.Height / 2f - 33;
+                    // Subtracting half of drawHeight (33) centres a 66-pixel run on the splitter's
+                    // height, e.g. height 400 gives y = 167.
+                    y = SplitterRectangle.Height / 2f - drawHeight / 2;
                     if (spliterType == SpliterTypes.Single)
                     {
                         // Offsets 8 to 64 in steps of 4 give 15 dots; each dot is a light 3x2
@@ -121,7 +121,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
                             e.Graphics.FillRectangle(SystemBrushes.ControlLightLight, x + 1, y + 1 + i, 3, 2);
                             e.Graphics.FillRectangle(SystemBrushes.ControlDarkDark, x, y + i, 3, 2);
                         }
-                        for (int i = 38; i < 66; i += 4)
+                        for (int i = 38; i < drawHeight; i += 4)
                         {
                             e.Graphics.FillRectangle(SystemBrushes.ControlLightLight, x + 1, y + 1 + i, 3, 2);
                             e.Graphics.FillRectangle(SystemBrushes.ControlDarkDark, x, y + i, 3, 2);
@@ -132,7 +132,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
                 else
                 {
                     // Same centring as the vertical case, applied along the width.
-                    x = SplitterRectangle.Width / 2f - 33;
+                    x = SplitterRectangle.Width / 2f - drawWidth / 2;
                     panel = 1;
                     if (Parent is SplitContainerEx)
                     {
@@ -161,7 +161,7 @@ namespace Ralvelia.AppScan.Gui.UserControls
                             e.Graphics.FillRectangle(SystemBrushes.ControlLightLight, x + 1 + i, y + 1, 2, 3);
                             e.Graphics.FillRectangle(SystemBrushes.ControlDarkDark, x + i, y, 2, 3);
                         }
-                        for (int i = 38; i < 66; i += 4)
+                        for (int i = 38; i < drawWidth; i += 4)
                         {
                             e.Graphics.FillRectangle(SystemBrushes.ControlLightLight, x + 1 + i, y + 1, 2, 3);
                             e.Graphics.FillRectangle(SystemBrushes.ControlDarkDark, x + i, y, 2, 3);
