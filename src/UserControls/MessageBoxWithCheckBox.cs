@@ -405,13 +405,13 @@ namespace Ralvelia.AppScan.Gui.UserControls
 			}
 			Font font = Font.FromHfont(hfont);
 
-			// Get x coordinate of dialog item 0x14
+			// Get x coordinate of the message box icon, dialog item 0x14
 			int x = 0;
-			IntPtr hwndOkBtn = GetDlgItem(m_hwnd, 0x14);
-			if (hwndOkBtn != IntPtr.Zero)
+			IntPtr hwndIcon = GetDlgItem(m_hwnd, 0x14);
+			if (hwndIcon != IntPtr.Zero)
 			{
 				RECT rc = new RECT();
-				GetWindowRect(hwndOkBtn , rc);
+				GetWindowRect(hwndIcon , rc);
 
 				POINT pt = new POINT();
 				pt.X = rc.Left;
@@ -440,13 +440,12 @@ namespace Ralvelia.AppScan.Gui.UserControls
 			MoveWindow(m_hwnd , rcMsgBox.Left , rcMsgBox.Top , rcMsgBox.Right - rcMsgBox.Left , rcMsgBox.Bottom - rcMsgBox.Top+(int)font.GetHeight()*2 , true);
 
 			// Create checkbox
-			IntPtr hInstance = System.IntPtr.Zero;
         
 			// BS_AUTOCHECKBOX toggles itself on click, so no click handling is needed. As a child
 			// of m_hwnd, the checkbox is destroyed together with the dialog.
 			m_hwndBtn = CreateWindowEx(0, "button", m_strCheck, 
 			                           WS_TABSTOP | WS_VISIBLE | WS_CHILD | BS_AUTOCHECKBOX,
-			                           x , cy , rcMsgBox.Right - rcMsgBox.Left - x , (int)font.GetHeight() , m_hwnd, hInstance, System.IntPtr.Zero, System.IntPtr.Zero);
+			                           x , cy , rcMsgBox.Right - rcMsgBox.Left - x , (int)font.GetHeight() , m_hwnd, System.IntPtr.Zero, System.IntPtr.Zero, System.IntPtr.Zero);
 
 			// An lParam of 1 makes the checkbox redraw with the new font.
 			SendMessage(m_hwndBtn, WM_SETFONT , hfont, new IntPtr(1));
